@@ -21,5 +21,7 @@ public abstract class Play
 
     protected static GameObject Obj(string name) => Engine.Objects.First(o => o.name == name);
 
+    protected static void Same(Vector3 expected, Vector3 actual) => Assert.Equal(expected.ToString(), actual.ToString());
+
     protected static T Part<T>(string name) where T : class => Obj(name).GetComponent<T>();
 }

@@ -207,6 +207,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 					// Any non-number at this position throws, and the rest of the rebuild is
 					// skipped.
 					buildtimer = float.Parse(words[i]) ;					
+					DurationSaver.duration = buildtimer;
 					}
 				}
 				// Colours are reapplied before the ground is placed, and both need the new

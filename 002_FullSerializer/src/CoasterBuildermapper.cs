@@ -126,6 +126,7 @@ public class CoasterBuildermapper : MonoBehaviour
 						string word = words[i].Substring( 0, 1);
 						
 						buildtimer = float.Parse(words[i])  ;					
+						DurationSaver.duration = buildtimer;
 					}
 				}
 				tangoswitch1 = true;
