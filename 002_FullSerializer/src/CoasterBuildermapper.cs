@@ -263,6 +263,7 @@ public class CoasterBuildermapper : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("rollernumber", PlayerPrefs.GetInt("rollernumber")+1);
 			PlayerPrefs.SetString( "RollerCoaster" + PlayerPrefs.GetInt( "rollernumber" ), coasterdata);
+			PlayerPrefs.SetString( "tempcoaster", coasterdata);
 			Debug.Log ("Roller Coaster"+ PlayerPrefs.GetInt("rollernumber")+"saved");
 			willsave = true;
 			
