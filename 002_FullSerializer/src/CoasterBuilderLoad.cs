@@ -548,7 +548,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		}
 		else
 		{
-			GameObject[] traccks = GameObject.FindGameObjectsWithTag("coaster");
+			GameObject[] traccks = GameObject.FindGameObjectsWithTag("Coaster");
 			for(int i = 0; i < traccks.Length; i++)
 			{
 				// Range's upper bound is exclusive, giving 0..199. Each piece has a 1 in 200
