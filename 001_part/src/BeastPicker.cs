@@ -28,8 +28,8 @@ public class BeastPicker : MonoBehaviour
                 }
             }
         }
-        // Compares the camera with this component's enabled flag through object.Equals.
-        if (Mathf.Abs(Input.gyro.gravity.x) > 0.7f && object.Equals(GameObject.Find("Camera_left").GetComponent<Camera>(), enabled))
+        // The gaze path needs the phone sideways and the VR camera "Camera_left" switched on.
+        if (Mathf.Abs(Input.gyro.gravity.x) > 0.7f && GameObject.Find("Camera_left").GetComponent<Camera>().enabled)
         {
             // Gaze ray from the bottom-left screen corner, as in the other pickers.
             ray1 = Camera.main.ScreenPointToRay(new Vector2(0, 0));
