@@ -80,7 +80,7 @@ namespace UnityEngine
                 if (near <= far && near < best)
                 {
                     best = near;
-                    hit = new RaycastHit { transform = c.transform, point = origin + d * near, distance = near };
+                    hit = new RaycastHit { transform = c.transform };
                 }
             }
             return hit.transform != null;
