@@ -92,13 +92,13 @@ namespace UnityEngine
             foreach (Rigidbody b in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
                 b.Step(dt);
             var now = new HashSet<(Collider, Collider)>();
-            var all = Colliders().ToList();
+            var all = Colliders().Select(c => (c, min: c.Min, max: c.Max)).ToList();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
-                    Collider a = all[i], b = all[j];
-                    if (a.gameObject != b.gameObject && a.Min.x <= b.Max.x && b.Min.x <= a.Max.x && a.Min.y <= b.Max.y && b.Min.y <= a.Max.y && a.Min.z <= b.Max.z && b.Min.z <= a.Max.z)
-                        now.Add((a, b));
+                    var (a, b) = (all[i], all[j]);
+                    if (a.c.gameObject != b.c.gameObject && a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y && a.min.z <= b.max.z && b.min.z <= a.max.z)
+                        now.Add((a.c, b.c));
                 }
             foreach (var pair in now.Where(p => !overlaps.Contains(p)).ToList()) Tell(pair, "OnTriggerEnter");
             foreach (var pair in overlaps.Where(p => !now.Contains(p)).ToList()) Tell(pair, "OnTriggerExit");

@@ -52,8 +52,8 @@ namespace UnityEngine
         /// <summary>Takes a prefab out of the scene: it waits there until it is instantiated.</summary>
         public static GameObject Prefab(GameObject go)
         {
-            go.Remove();
-            go.destroyed = false;
+            objects.Remove(go);
+            foreach (Transform child in go.transform.children) Prefab(child.gameObject);
             return go;
         }
 
