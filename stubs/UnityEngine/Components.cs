@@ -69,7 +69,8 @@ namespace UnityEngine
             foreach (Collider c in Colliders())
             {
                 float near = 0, far = float.MaxValue;
-                float[] o = { origin.x, origin.y, origin.z }, dir = { d.x, d.y, d.z }, lo = { c.Min.x, c.Min.y, c.Min.z }, hi = { c.Max.x, c.Max.y, c.Max.z };
+                Vector3 min = c.Min, max = c.Max;
+                float[] o = { origin.x, origin.y, origin.z }, dir = { d.x, d.y, d.z }, lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
                 for (int i = 0; i < 3 && near <= far; i++)
                 {
                     if (dir[i] == 0) { if (o[i] < lo[i] || o[i] > hi[i]) near = float.MaxValue; continue; }
