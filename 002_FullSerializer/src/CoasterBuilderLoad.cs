@@ -61,8 +61,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 	public static Vector3 lastpoint;
 	public Vector3 lookPos1;
 	/// <summary>
-	/// Static and never reset here, so the first rebuilt piece is measured from the origin, or from
-	/// wherever an earlier rebuild in the session ended.
+	/// Static, so each rebuild sets it to its own first point, and the first piece has no length.
 	/// </summary>
 	public static Vector3 lastpoint1;
 	Vector3 coasterstart;
@@ -180,6 +179,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 					{
 	
 						getVector3(words[i]);
+						if( i == 0 ) lastpoint1 = tangodata;
 						lookPos1 = (tangodata - lastpoint1);
 						tracklength = Vector3.Distance( tangodata, lastpoint1 );
 						lastpoint1 = tangodata;

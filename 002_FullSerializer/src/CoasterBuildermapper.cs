@@ -12,8 +12,7 @@ public class CoasterBuildermapper : MonoBehaviour
 	public bool building;
 	public float splinetimer;
 	/// <summary>
-	/// Static and never reset in Start, so time from an earlier building session in the same run is
-	/// included.
+	/// Static, so Start sets it back to 0 for each new building session.
 	/// </summary>
 	public static float buildtimer;
 	public float buildtimer1;
@@ -52,6 +51,9 @@ public class CoasterBuildermapper : MonoBehaviour
 		trackbuild = true;
 		building = true;
 		text = inputfeild.GetComponent<Text>();
+		// lastpoint and buildtimer are static, so a new session starts from where it stands and from 0.
+		lastpoint = transform.position;
+		buildtimer = 0;
 	}
 	
 	void Update()
@@ -103,6 +105,7 @@ public class CoasterBuildermapper : MonoBehaviour
 					if( tangocounter == 1 && i < words.Length-2 )
 					{
 						getVector3(words[i]);
+						if( i == 0 ) lastpoint1 = tangodata;
 						lookPos1 = (tangodata - lastpoint1);
 						tracklength = Vector3.Distance( tangodata, lastpoint1 );
 						lastpoint1 = tangodata;
@@ -144,8 +147,9 @@ public class CoasterBuildermapper : MonoBehaviour
 	}
 	public void ridetester()
 	{
-		// Appends the duration that the rebuild reads back. For example, 3.25 becomes "03.2500/".
-		coasterdata = coasterdata + buildtimer.ToString( "00.0000" ) + "/";
+		// Appends the duration that the rebuild reads back, once. For example, 3.25 becomes "03.2500/".
+		if( ridetesterbool == false )
+			coasterdata = coasterdata + buildtimer.ToString( "00.0000" ) + "/";
 		ridetesterbool = true;
 		rideswitchbut.SetActive( true );
 		// Edits in the text field change only coasterdata1. Saving always uses coasterdata.
