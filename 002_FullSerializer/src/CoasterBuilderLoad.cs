@@ -626,8 +626,8 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Bumps "rollernumber" and stores under the new number. With no saves yet, GetInt returns 0,
-	/// so the key is "RollerCoaster1". willsave allows only one save per instance.
+	/// Bumps "rollernumber" and stores the replayed layout under the new number. With no saves yet,
+	/// GetInt returns 0, so the key is "RollerCoaster1". willsave allows only one save per instance.
 	/// </summary>
 	public void coastersave()
 	{
@@ -635,7 +635,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		if(willsave == false)
 		{
 			PlayerPrefs.SetInt("rollernumber", PlayerPrefs.GetInt("rollernumber")+1);
-			PlayerPrefs.SetString( "RollerCoaster" + PlayerPrefs.GetInt( "rollernumber" ), coasterdata);
+			PlayerPrefs.SetString( "RollerCoaster" + PlayerPrefs.GetInt( "rollernumber" ), coasterdata1);
 			Debug.Log ("Roller Coaster"+ PlayerPrefs.GetInt("rollernumber")+"saved");
 			willsave = true;
 			
