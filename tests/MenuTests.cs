@@ -39,9 +39,10 @@ public class MenuGazeAndDeviceTests : Play
     }
 
     [Theory]
-    [InlineData(ScreenOrientation.LandscapeLeft, 90, 0, 0, 0.7071f, 0.7071f)]
-    [InlineData(ScreenOrientation.LandscapeRight, 180, 0, 0, 1, 0)]
-    public void GyroTurnsTheCameraUnderTwoNewParents(ScreenOrientation orientation, float parentYaw, float fx, float fy, float fz, float fw)
+    [InlineData(ScreenOrientation.LandscapeLeft, 90, 90, 0, 0, 0.7071f, 0.7071f)]
+    [InlineData(ScreenOrientation.LandscapeRight, 90, 180, 0, 0, 1, 0)]
+    [InlineData(ScreenOrientation.Portrait, 0, 0, 0, 0, 0, 1)]
+    public void GyroTurnsTheCameraUnderTwoNewParents(ScreenOrientation orientation, float parentPitch, float parentYaw, float fx, float fy, float fz, float fw)
     {
         Screen.orientation = orientation;
         Do("load menu", "attitude 0.1 0.2 0.3 0.9", "frames 2");
@@ -49,7 +50,7 @@ public class MenuGazeAndDeviceTests : Play
         Assert.Equal("camParent", camera.parent.name);
         Assert.Equal("camGrandParent", camera.parent.parent.name);
         Assert.Equal("Level", camera.parent.parent.parent.name);
-        Assert.Equal(new Vector3(90, parentYaw, 0).ToString(), camera.parent.eulerAngles.ToString());
+        Assert.Equal(new Vector3(parentPitch, parentYaw, 0).ToString(), camera.parent.eulerAngles.ToString());
         Quaternion expected = new Quaternion(0.1f, 0.2f, 0.3f, 0.9f) * new Quaternion(fx, fy, fz, fw);
         Assert.Equal(expected.ToString(), camera.localRotation.ToString());
         Assert.Equal(-1, Screen.sleepTimeout);

@@ -12,7 +12,7 @@ public class GyroCameraRig : MonoBehaviour
     Quaternion quatMult;
     Quaternion quatMap;
     GameObject camGrandparent;
-    Quaternion rotFix;
+    Quaternion rotFix = Quaternion.identity;
 
     void Awake()
     {
@@ -58,7 +58,7 @@ public class GyroCameraRig : MonoBehaviour
             { //other landscape mode fixes
                 // Quaternion for a 90 degree turn about Z (sin and cos of 45 degrees are both
                 // 0.7071); LandscapeRight uses 180 degrees. In any other orientation rotFix stays
-                // all zero.
+                // the identity.
                 rotFix = new Quaternion(0, 0, .7071f, .7071f);
             }
             else if (Screen.orientation == ScreenOrientation.LandscapeRight)
