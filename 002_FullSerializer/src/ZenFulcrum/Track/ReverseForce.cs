@@ -13,11 +13,11 @@ public class ReverseForce : MonoBehaviour
 
     public Vector3 force;
 
-    void Update()
+    void FixedUpdate()
     {
         if (Vector3.Distance(thingToReverse.transform.position, transform.position) < triggerDistance)
         {
-            // Added every rendered frame while in range, using AddForce's default force mode.
+            // Added every physics step while in range, using AddForce's default force mode.
             thingToReverse.AddForce(force);
         }
     }
