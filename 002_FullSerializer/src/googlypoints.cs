@@ -70,9 +70,9 @@ public class googlypoints : MonoBehaviour {
 
 	public void starof()
 	{
-		// stared starts false, so the first call hides the star UI and the second call shows it.
+		// stared starts false with the star UI hidden, so the first call shows it and the second hides it.
 		stared = !stared;
-		if (!stared)
+		if (stared)
 		{
 			texter.SetActive(true);
 			texter1.SetActive(true);
