@@ -13,7 +13,7 @@ public class FollowTargetPose : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.position = target.transform.position;
-		transform.rotation =target.transform.rotation;
+		transform.position = target.position;
+		transform.rotation =target.rotation;
 	}
 }

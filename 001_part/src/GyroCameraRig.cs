@@ -79,13 +79,9 @@ public class GyroCameraRig : MonoBehaviour
     {
         if (gyroBool)
         { //enabled the gyro and rotfix and some more on start
-            Quaternion camRot;
-            
-                // Raw attitude with the landscape correction applied on the right, written as a
-                // local rotation under camParent.
-                camRot = gyro.attitude * rotFix;
-           
-            this.transform.localRotation = camRot; //use rotfix 
+            // Raw attitude with the landscape correction applied on the right, written as a
+            // local rotation under camParent.
+            this.transform.localRotation = gyro.attitude * rotFix; //use rotfix 
         }
 
     }

@@ -16,12 +16,11 @@ public class follow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		transform.position = target.transform.position;
+		transform.position = target.position;
 		
-		float z = target.transform.rotation.z;
 		Quaternion rotation = transform.rotation;
 		// Sets only the quaternion's Z component, not an angle, so the rotation is not normalised.
-		rotation.z = z;
+		rotation.z = target.rotation.z;
 		transform.rotation = rotation;
 		
 	}

@@ -13,7 +13,7 @@ public Transform target;
 	
 	// Update is called once per frame
 	void Update () {
-	transform.rotation =target.transform.rotation;
+	transform.rotation =target.rotation;
 
 		}
 }

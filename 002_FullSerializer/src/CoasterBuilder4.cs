@@ -86,7 +86,7 @@ public class CoasterBuilder4 : MonoBehaviour {
                 traveldistance = 0;
                 trackbuild = true;
 
-                trackein.gameObject.tag = "trackf";
+                trackein.tag = "trackf";
             }
 
             if (counter1 == 2)
@@ -95,7 +95,7 @@ public class CoasterBuilder4 : MonoBehaviour {
                 traveldistance = 0;
                 trackbuild = true;
 
-                trackein.gameObject.tag = "trackmiddle";
+                trackein.tag = "trackmiddle";
 
                 counter1 = 0;
             }
@@ -131,7 +131,7 @@ public class CoasterBuilder4 : MonoBehaviour {
 
 	public void maper() {
 
-		cart.transform.position = new Vector3 (0, 0, 0);
+		cart.transform.position = Vector3.zero;
 	}
 
 	public void newlevelSwitch() {

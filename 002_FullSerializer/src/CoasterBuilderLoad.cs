@@ -105,8 +105,8 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		ridetesterbool = true;
 		Time.timeScale = 0;
 		RideTime = true;
-		cart.GetComponent<SplineController>().enabled = true; ;
-		cart.GetComponent<SplineInterpolator>().enabled = true; ;
+		cart.GetComponent<SplineController>().enabled = true;
+		cart.GetComponent<SplineInterpolator>().enabled = true;
 		SplineController.reset = true;
 		// Starts the frame count that raises SplineController.reset a second time, after the
 		// rebuilt track exists.
@@ -197,13 +197,11 @@ public class CoasterBuilderLoad : MonoBehaviour {
 						rollertrack = Instantiate(tracker, tangodata, Quaternion.LookRotation(lookPos1)) as Transform;
 						// The length is stretched by 1.2 so neighbouring pieces overlap. For
 						// example, a 0.5 gap gives a z scale of 0.6.
-						rollertrack.transform.localScale = new Vector3(1,1,tracklength * 1.2f); 
+						rollertrack.localScale = new Vector3(1,1,tracklength * 1.2f); 
 
 					}
 					if( i == words.Length-2 )
 					{	
-					string word = words[i].Substring( 0, 1);
-					
 					// Any non-number at this position throws, and the rest of the rebuild is
 					// skipped.
 					buildtimer = float.Parse(words[i]) ;					
@@ -274,7 +272,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 			if( objchooser % 2 == 0 && objchooser > 1)
 			{
 
-				GameObject _splinepoint = Instantiate(splinepoint, transform.position, transform.rotation) as GameObject;
+				Instantiate(splinepoint, transform.position, transform.rotation);
 				objvec = transform.position;
 				coasterdata = coasterdata + transform.position.ToString() + "/" + transform.rotation.ToString() + "/";
 
@@ -284,7 +282,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 				
 
 
-				GameObject _splinepoint = Instantiate(splinepoint, transform.position, transform.rotation) as GameObject;
+				Instantiate(splinepoint, transform.position, transform.rotation);
 				coasterdata = coasterdata + transform.position.ToString() + "/" + transform.rotation.ToString() + "/";
 				objvec2 = transform.position;
 				lookPos = (objvec2 - objvec);
@@ -293,7 +291,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 				if( speed3 > 0 )
 				{
 					rollertrack = Instantiate(tracker, (objvec2+ objvec)/2, Quaternion.LookRotation(lookPos)) as Transform;
-					rollertrack.transform.localScale += new Vector3(1,1,tracklength*1.2f); 
+					rollertrack.localScale += new Vector3(1,1,tracklength*1.2f); 
 				}
 
 			}
@@ -358,8 +356,8 @@ public class CoasterBuilderLoad : MonoBehaviour {
 
 	public void Building() 
 	{
-		cart.GetComponent<SplineController>().enabled = true; ;
-		cart.GetComponent<SplineInterpolator>().enabled = true; ;
+		cart.GetComponent<SplineController>().enabled = true;
+		cart.GetComponent<SplineInterpolator>().enabled = true;
 		SplineController.reset = true;
 		
 		cart.GetComponent<AudioSource>().Play();
@@ -381,7 +379,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.red;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.red;
 			}
 		}
 		
@@ -389,28 +387,28 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.blue;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.blue;
 			}
 		}
 		if(colorswitcher == 4)
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.green;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.green;
 			}
 		}
 		if(colorswitcher == 3)
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.black;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.black;
 			}
 		}
 		if(colorswitcher == 5)
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.yellow;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.yellow;
 			}
 			colorswitcher = 0;
 		}
@@ -450,7 +448,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.red;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.red;
 			}
 		}
 		
@@ -458,28 +456,28 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.blue;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.blue;
 			}
 		}
 		if(colorswitcher == 4)
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.green;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.green;
 			}
 		}
 		if(colorswitcher == 3)
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.black;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.black;
 			}
 		}
 		if(colorswitcher == 5)
 		{
 			for(int i = 0; i < rollercoastermesh.Length; i++)
 			{
-				rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.yellow;
+				rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.yellow;
 			}
 			colorswitcher = 0;
 		}
@@ -493,7 +491,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		GameObject[] rollercoastermesh = GameObject.FindGameObjectsWithTag( "Coaster" );
 		for(int i = 0; i < rollercoastermesh.Length; i++)
 		{
-			rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.red;
+			rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.red;
 		}
 	}
 	
@@ -503,7 +501,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		GameObject[] rollercoastermesh = GameObject.FindGameObjectsWithTag( "Coaster" );
 		for(int i = 0; i < rollercoastermesh.Length; i++)
 		{
-			rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.blue;
+			rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.blue;
 		}
 	}
 	public void Black()
@@ -512,7 +510,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		GameObject[] rollercoastermesh = GameObject.FindGameObjectsWithTag( "Coaster" );
 		for(int i = 0; i < rollercoastermesh.Length; i++)
 		{
-			rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.black;
+			rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.black;
 		}
 	}
 	public void Green()
@@ -521,7 +519,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		GameObject[] rollercoastermesh = GameObject.FindGameObjectsWithTag( "Coaster" );
 		for(int i = 0; i < rollercoastermesh.Length; i++)
 		{
-			rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.green;
+			rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.green;
 		}
 	}
 	/// <summary>
@@ -533,7 +531,7 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		GameObject[] rollercoastermesh = GameObject.FindGameObjectsWithTag( "Coaster" );
 		for(int i = 0; i < rollercoastermesh.Length; i++)
 		{
-			rollercoastermesh[i].gameObject.GetComponent<Renderer>().material.color = Color.yellow;
+			rollercoastermesh[i].GetComponent<Renderer>().material.color = Color.yellow;
 		}
 	}
 
@@ -574,17 +572,14 @@ public class CoasterBuilderLoad : MonoBehaviour {
 	public Quaternion getquat(string rString)
 	{
 		string[] temp = rString.Substring(1, rString.Length-2).Split(',');
-		
-		string mark = temp[0].Substring( 0, 1);
 
 		float x = float.Parse(temp[0]);
 		float y = float.Parse(temp[1]);
 		float z = float.Parse(temp[2]);
 		float r = float.Parse(temp[3]);
 		
-		Quaternion rValue = new Quaternion(x, y, z,r);
 		tangoquat = new Quaternion(x, y, z,r);
-		return rValue;
+		return tangoquat;
 		
 	}
 	public Vector3 getVector3(string rString)
@@ -595,10 +590,8 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		float x = float.Parse(temp[0]);
 		float y = float.Parse(temp[1]);
 		float z = float.Parse(temp[2]);
-		tangodata = new Vector3(x, y, z); ;
-		
-		Vector3 rValue = new Vector3(x, y, z);
-		return rValue;
+		tangodata = new Vector3(x, y, z);
+		return tangodata;
 		
 	}
 

@@ -76,7 +76,7 @@ public class CoasterBuildermapper : MonoBehaviour
 		{
 			
 			rollertrack = Instantiate(tracker, transform.position, Quaternion.LookRotation(lookPos)) as Transform;
-			rollertrack.transform.localScale = new Vector3(1,1,traveldistance* 0.7f); 
+			rollertrack.localScale = new Vector3(1,1,traveldistance* 0.7f); 
 			traveldistance = 0;
 			trackbuild = true;
 		}
@@ -115,19 +115,15 @@ public class CoasterBuildermapper : MonoBehaviour
 						
 						getquat(words[i]);
 						
-						getquat(words[i]);
-						
 						tangocounter = 0;
 						Debug.Log( "instantiateing" );
 						Instantiate(splinepoint, tangodata, Quaternion.LookRotation(lookPos1));
 						rollertrack = Instantiate(tracker, tangodata, Quaternion.LookRotation(lookPos1)) as Transform;
-						rollertrack.transform.localScale = new Vector3(1,1,tracklength*0.7f); 
+						rollertrack.localScale = new Vector3(1,1,tracklength*0.7f); 
 						
 					}
 					if( i == words.Length-2 )
 					{	
-						string word = words[i].Substring( 0, 1);
-						
 						buildtimer = float.Parse(words[i])  ;					
 						DurationSaver.duration = buildtimer;
 					}
@@ -180,8 +176,8 @@ public class CoasterBuildermapper : MonoBehaviour
 			Debug.Log( building );
 			Time.timeScale = 1;
 			cart.SetActive( true );
-			cart.GetComponent<SplineController>().enabled = true; ;
-			cart.GetComponent<SplineInterpolator>().enabled = true; ;
+			cart.GetComponent<SplineController>().enabled = true;
+			cart.GetComponent<SplineInterpolator>().enabled = true;
 			SplineController.reset = true;
 			camera.SetActive( false );
 			buildermenu.SetActive( false );
@@ -198,26 +194,21 @@ public class CoasterBuildermapper : MonoBehaviour
 		float x = float.Parse(temp[0]);
 		float y = float.Parse(temp[1]);
 		float z = float.Parse(temp[2]);
-		tangodata = new Vector3(x, y, z); ;
-		
-		Vector3 rValue = new Vector3(x, y, z);
-		return rValue;
+		tangodata = new Vector3(x, y, z);
+		return tangodata;
 		
 	}
 	public Quaternion getquat(string rString)
 	{
 		string[] temp = rString.Substring(1, rString.Length-2).Split(',');
 		
-		string mark = temp[0].Substring( 0, 1);
-		
 		float x = float.Parse(temp[0]);
 		float y = float.Parse(temp[1]);
 		float z = float.Parse(temp[2]);
 		float r = float.Parse(temp[3]);
 		
-		Quaternion rValue = new Quaternion(x, y, z,r);
 		tangoquat = new Quaternion(x, y, z,r);
-		return rValue;
+		return tangoquat;
 		
 	}
 	
