@@ -66,8 +66,7 @@ public class GyroCameraRig : MonoBehaviour
                 rotFix = new Quaternion(0, 0, 1, 0);
             }
 
-            // Minus one is SleepTimeout.NeverSleep, so the display stays on during a ride.
-            Screen.sleepTimeout = -1; //make sure the screen don't sleep 
+            Screen.sleepTimeout = SleepTimeout.NeverSleep; //make sure the screen don't sleep 
 
         }
         else

@@ -32,7 +32,7 @@ namespace UnityEngine
             Input.gyro = new Gyroscope();
             SystemInfo.supportsGyroscope = true;
             Screen.orientation = ScreenOrientation.LandscapeLeft;
-            Screen.sleepTimeout = -2;
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
             RenderSettings.skybox = null;
             GUI.typed = null;
         }
@@ -169,6 +169,12 @@ namespace UnityEngine
         public static int height => 720;
         public static ScreenOrientation orientation { get; set; }
         public static int sleepTimeout { get; set; }
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
     }
 
     public static class GUI
