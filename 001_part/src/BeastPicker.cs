@@ -6,22 +6,22 @@ using UnityEngine;
 public class BeastPicker : MonoBehaviour
 {
 
-    RaycastHit hit1;
-    Ray ray1;
+    RaycastHit hit;
+    Ray ray;
 
     void FixedUpdate()
     {
         if (Input.touchCount == 1)
         {
             
-            ray1 = Camera.main.ScreenPointToRay(Input.touches[0].position);
-            Debug.DrawLine(ray1.origin, ray1.direction * 10);
+            ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
+            Debug.DrawLine(ray.origin, ray.direction * 10);
             // Scaling the direction does not limit range; the ray length is unbounded.
-            if (Physics.Raycast(ray1.origin, ray1.direction * 10, out hit1))
+            if (Physics.Raycast(ray.origin, ray.direction * 10, out hit))
             {
 
                 
-                if (hit1.transform.name == "The Beast")
+                if (hit.transform.name == "The Beast")
                 {
                     Debug.Log("hit");
                     Application.LoadLevel("rollercoaster3");
@@ -32,11 +32,11 @@ public class BeastPicker : MonoBehaviour
         if (Mathf.Abs(Input.gyro.gravity.x) > 0.7f && GameObject.Find("Camera_left").GetComponent<Camera>().enabled)
         {
             // Gaze ray from the bottom-left screen corner, as in the other pickers.
-            ray1 = Camera.main.ScreenPointToRay(new Vector2(0, 0));
-            Debug.DrawLine(ray1.origin, ray1.direction * 10);
-            if (Physics.Raycast(ray1.origin, ray1.direction * 100, out hit1))
+            ray = Camera.main.ScreenPointToRay(new Vector2(0, 0));
+            Debug.DrawLine(ray.origin, ray.direction * 10);
+            if (Physics.Raycast(ray.origin, ray.direction * 100, out hit))
             {
-                if (hit1.transform.name == "The Beast")
+                if (hit.transform.name == "The Beast")
                 {
                     Debug.Log("hit");
                     Application.LoadLevel("rollercoaster3");

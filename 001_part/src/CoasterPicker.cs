@@ -6,8 +6,8 @@ using UnityEngine;
 public class CoasterPicker : MonoBehaviour
 {
 
-    RaycastHit hit1;
-    Ray ray1;
+    RaycastHit hit;
+    Ray ray;
 
     void FixedUpdate()
     {
@@ -15,13 +15,13 @@ public class CoasterPicker : MonoBehaviour
         if (Input.touchCount == 1)
         {
             
-            ray1 = Camera.main.ScreenPointToRay(Input.touches[0].position);
-            Debug.DrawLine(ray1.origin, ray1.direction * 10);
-            if (Physics.Raycast(ray1.origin, ray1.direction * 10, out hit1))
+            ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
+            Debug.DrawLine(ray.origin, ray.direction * 10);
+            if (Physics.Raycast(ray.origin, ray.direction * 10, out hit))
             {
 
                
-                if (hit1.transform.name == "Coaster")
+                if (hit.transform.name == "Coaster")
                 {
                     Debug.Log("hit");
                     Application.LoadLevel("coaster1");

@@ -6,21 +6,21 @@ using UnityEngine;
 public class LoopingCoasterPicker : MonoBehaviour
 {
 
-    RaycastHit hit1;
-    Ray ray1;
+    RaycastHit hit;
+    Ray ray;
 
     void FixedUpdate()
     {
         if (Input.touchCount == 1)
         {
             
-            ray1 = Camera.main.ScreenPointToRay(Input.touches[0].position);
-            Debug.DrawLine(ray1.origin, ray1.direction * 10);
-            if (Physics.Raycast(ray1.origin, ray1.direction * 10, out hit1))
+            ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
+            Debug.DrawLine(ray.origin, ray.direction * 10);
+            if (Physics.Raycast(ray.origin, ray.direction * 10, out hit))
             {
 
                 
-                if (hit1.transform.name == "Loopingcoaster")
+                if (hit.transform.name == "Loopingcoaster")
                 {
                     Debug.Log("hit");
                     Application.LoadLevel("cpaster2");
@@ -33,11 +33,11 @@ public class LoopingCoasterPicker : MonoBehaviour
         if (Mathf.Abs(Input.gyro.gravity.x) > 0.7f && GameObject.Find("Camera_left").tag == "vr")
         {
             // The gaze ray starts at the bottom-left screen corner.
-            ray1 = Camera.main.ScreenPointToRay(new Vector2(0, 0));
-            Debug.DrawLine(ray1.origin, ray1.direction * 10);
-            if (Physics.Raycast(ray1.origin, ray1.direction * 100, out hit1))
+            ray = Camera.main.ScreenPointToRay(new Vector2(0, 0));
+            Debug.DrawLine(ray.origin, ray.direction * 10);
+            if (Physics.Raycast(ray.origin, ray.direction * 100, out hit))
             {
-                if (hit1.transform.name == "Loopingcoaster")
+                if (hit.transform.name == "Loopingcoaster")
                 {
                     Debug.Log("hit");
                     Application.LoadLevel("cpaster2");

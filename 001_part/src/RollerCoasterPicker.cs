@@ -7,8 +7,8 @@ using UnityEngine;
 public class RollerCoasterPicker : MonoBehaviour
 {
 
-    RaycastHit hit1;
-    Ray ray1;
+    RaycastHit hit;
+    Ray ray;
 
     void FixedUpdate()
     {
@@ -16,14 +16,14 @@ public class RollerCoasterPicker : MonoBehaviour
         if (Input.touchCount == 1)
         {
             
-            ray1 = Camera.main.ScreenPointToRay(Input.touches[0].position);
-            Debug.DrawLine(ray1.origin, ray1.direction * 10);
-            if (Physics.Raycast(ray1.origin, ray1.direction * 10, out hit1))
+            ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
+            Debug.DrawLine(ray.origin, ray.direction * 10);
+            if (Physics.Raycast(ray.origin, ray.direction * 10, out hit))
             {
 
-                if (hit1.transform.name == "Roller Coaster")
+                if (hit.transform.name == "Roller Coaster")
                 {
-                    Debug.Log(hit1.transform.name);
+                    Debug.Log(hit.transform.name);
                     Application.LoadLevel("rollercoaster2");
                 }
             }
@@ -34,13 +34,13 @@ public class RollerCoasterPicker : MonoBehaviour
         {
             // Screen point (0,0) is the bottom-left corner, so the gaze ray is cast from there,
             // not from the centre.
-            ray1 = Camera.main.ScreenPointToRay(new Vector3(0, 0, 0));
-            Debug.DrawLine(ray1.origin, ray1.direction * 10);
-            if (Physics.Raycast(ray1.origin, ray1.direction * 100, out hit1))
+            ray = Camera.main.ScreenPointToRay(new Vector3(0, 0, 0));
+            Debug.DrawLine(ray.origin, ray.direction * 10);
+            if (Physics.Raycast(ray.origin, ray.direction * 100, out hit))
             {
-                if (hit1.transform.name == "Roller Coaster")
+                if (hit.transform.name == "Roller Coaster")
                 {
-                    Debug.Log(hit1.transform.name);
+                    Debug.Log(hit.transform.name);
                     Application.LoadLevel("rollercoaster2");
                 }
             }

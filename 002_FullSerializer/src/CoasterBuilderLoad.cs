@@ -546,19 +546,19 @@ public class CoasterBuilderLoad : MonoBehaviour {
 		}
 		else
 		{
-			GameObject[] traccks = GameObject.FindGameObjectsWithTag("Coaster");
-			for(int i = 0; i < traccks.Length; i++)
+			GameObject[] tracks = GameObject.FindGameObjectsWithTag("Coaster");
+			for(int i = 0; i < tracks.Length; i++)
 			{
 				// Range's upper bound is exclusive, giving 0..199. Each piece has a 1 in 200
 				// chance of each tree type.
 				treegenran = UnityEngine.Random.Range( 0, 200);
 				if( treegenran == 1)
 				{
-					Instantiate(tree, traccks[i].transform.position, traccks[i].transform.rotation);
+					Instantiate(tree, tracks[i].transform.position, tracks[i].transform.rotation);
 				}
 				if( treegenran == 2)
 				{
-					Instantiate(tree1, traccks[i].transform.position, traccks[i].transform.rotation);
+					Instantiate(tree1, tracks[i].transform.position, tracks[i].transform.rotation);
 				}
 			}
 		}

@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class googlypoints : MonoBehaviour {
-    private Text text;
-    private Text text1;
-    private Text text2;
+    private Text pointsText;
+    private Text timerText;
+    private Text highscoreText;
     public int counter;
 	public static int score;
 
@@ -22,9 +22,9 @@ public class googlypoints : MonoBehaviour {
     // Use this for initialization
     void Start () {
 		score = 0;
-		text = texter.GetComponent<Text>();
-        text1 = texter1.GetComponent<Text>();
-		text2 = texter2.GetComponent<Text>();
+		pointsText = texter.GetComponent<Text>();
+        timerText = texter1.GetComponent<Text>();
+		highscoreText = texter2.GetComponent<Text>();
 
         stared = false;
 
@@ -39,14 +39,14 @@ public class googlypoints : MonoBehaviour {
 	void Update () {
 		// Whole seconds since the scene loaded, truncated, so 59.9 seconds gives 59.
 		counter = (int)Time.timeSinceLevelLoad;
-		text.text = "Star Points: " + score;
-		text2.text = "Star Highscore: " + PlayerPrefs.GetInt("Score");
+		pointsText.text = "Star Points: " + score;
+		highscoreText.text = "Star Highscore: " + PlayerPrefs.GetInt("Score");
 
         // The timer counts 60 down to 0. After second 60 the text is no longer updated and stays
         // at 0.
         if(counter < 61)
         {
-            text1.text = "Star Timer: " + (60 - counter);
+            timerText.text = "Star Timer: " + (60 - counter);
         }
 
 	    // A missing key reads as 0, so any first point is saved as the high score.
