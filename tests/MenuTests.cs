@@ -53,7 +53,7 @@ public class MenuGazeAndDeviceTests : Play
         Assert.Equal(new Vector3(parentPitch, parentYaw, 0).ToString(), camera.parent.eulerAngles.ToString());
         Quaternion expected = new Quaternion(0.1f, 0.2f, 0.3f, 0.9f) * new Quaternion(fx, fy, fz, fw);
         Assert.Equal(expected.ToString(), camera.localRotation.ToString());
-        Assert.Equal(-1, Screen.sleepTimeout);
+        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
     }
 
     [Fact]
@@ -62,7 +62,7 @@ public class MenuGazeAndDeviceTests : Play
         Do("gyro off", "load menu", "frames 2");
         Assert.Contains("NO GYRO", log.ToString());
         Assert.Equal(Quaternion.identity.ToString(), Obj("Main Camera").transform.rotation.ToString());
-        Assert.NotEqual(-1, Screen.sleepTimeout);
+        Assert.NotEqual(SleepTimeout.NeverSleep, Screen.sleepTimeout);
     }
 
     [Fact]
