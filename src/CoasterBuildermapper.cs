@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Records a layout while the player flies, laying pieces as it goes, and can then rebuild it from
-/// the text field and start a ride.
+/// Records a layout while the phone is walked about, laying pieces as it goes, and can then
+/// rebuild it from the text field and start a ride.
 /// </summary>
 public class CoasterBuildermapper : MonoBehaviour
 {
